@@ -303,6 +303,15 @@ public class DataManager
         return n + number;
     }
 
+    /// <summary>
+    /// Adds the gold to the coins, then calls callback.
+    /// </summary>
+    public static void AddGolds(int gold, Action callback)
+    {
+        PlusCoin(gold);
+        callback();
+    }
+
     public static bool Music()
     {
        return  PlayerPrefs.GetInt(OFF_MUSIC, 1) == 1;

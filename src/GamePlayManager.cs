@@ -183,6 +183,7 @@ public class GamePlayManager : MonoBehaviour
 		onJumpPower = false;
 		mainChar.setConstanForce (Vector2.zero);
 		mainChar.MoveRightForce = MoveRightForce;
+		mainChar.MoveRightForceAdd = MoveRightForceAdd;
 		mainChar.setGravityScale (1f);
 		SpeedProcessBar.gameObject.SetActive (false);
 	}
@@ -219,6 +220,7 @@ public class GamePlayManager : MonoBehaviour
 		switch (buffType) {
 		case ItemMapPlaylerBuff.BuffType.SpeedUp:
 			mainChar.MoveRightForce = MoveRightForce;
+			mainChar.MoveRightForceAdd = MoveRightForceAdd;
 			break;
 		case ItemMapPlaylerBuff.BuffType.JumpPower:
 			onJumpPower = false;
@@ -385,6 +387,6 @@ public class GamePlayManager : MonoBehaviour
 
 	public void PostScore (int value)
 	{
-		
+		Context.PostHighScore (value, GPGSIds.leaderboard_high_score);
 	}
 }

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ItemMapPlaylerBuff : MonoBehaviour
+{
+    public enum BuffType
+    {
+        SpeedUp,
+        JumpPower,
+        GravityPower
+    }
+}

@@ -1,0 +1,6 @@
+public enum PlayerStatus
+{
+    LIVE,
+    DEAD,
+    WIN
+}

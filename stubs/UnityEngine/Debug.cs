@@ -1,0 +1,16 @@
+// Stand-in for the Unity engine (not available here): UnityEngine.Debug, to the console.
+namespace UnityEngine
+{
+    public static class Debug
+    {
+        public static void Log(object message)
+        {
+            System.Console.WriteLine(message);
+        }
+
+        public static void LogError(object message)
+        {
+            System.Console.WriteLine("Error: " + message);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the Unity engine (not available here): an inspector attribute with no effect here.
+namespace UnityEngine
+{
+    public class SerializeFieldAttribute : System.Attribute
+    {
+    }
+}
