@@ -13,9 +13,7 @@ namespace UnityEngine.SceneManagement
         // Destroys the current scene's objects, then builds the scene of that name.
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
-            foreach (var go in Engine.objects.ToArray())
-                if (go.transform.parent == null)
-                    Object.Destroy(go);
+            Engine.DestroyScene();
             loadedScene = sceneName;
             Debug.Log("Loaded scene " + sceneName);
             if (scenes.TryGetValue(sceneName, out var build))

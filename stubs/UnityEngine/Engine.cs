@@ -58,13 +58,19 @@ namespace UnityEngine
         // Clears the scene, the coroutines, time and input, for the tests.
         public static void Reset()
         {
-            foreach (var go in objects.ToArray())
-                if (go.transform.parent == null)
-                    go.Remove();
+            DestroyScene();
             routines.Clear();
             Time.time = 0;
             Time.timeScale = 1;
             Input.tapped = false;
+        }
+
+        // Destroys every root object, and with it its children.
+        internal static void DestroyScene()
+        {
+            foreach (var go in objects.ToArray())
+                if (go.transform.parent == null)
+                    go.Remove();
         }
 
         static IEnumerable<MonoBehaviour> Live()
