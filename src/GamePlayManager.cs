@@ -48,8 +48,8 @@ public class GamePlayManager : MonoBehaviour
 
 	#endregion
 	/// <summary>
-	/// Only one timed effect runs at a time. Replacing it skips the old coroutine's restore step,
-	/// which is why StopBuffPlayer resets every effect.
+	/// Only one timed effect runs at a time. Replacing it first undoes the old one through StopBuffPlayer,
+	/// which resets every effect.
 	/// </summary>
 	IEnumerator IEEffect;
 	float speedProcessValue;
@@ -161,8 +161,7 @@ public class GamePlayManager : MonoBehaviour
 
 	public void SpeedUpPlayer ()
 	{
-		if (IEEffect != null)
-			StopCoroutine (IEEffect);
+		StopBuffPlayer ();
 		IEEffect = DoSpeedUpPlayer ();
 		StartCoroutine (IEEffect);
 	}
@@ -170,8 +169,7 @@ public class GamePlayManager : MonoBehaviour
 	public void BuffPlayer (ItemMapPlaylerBuff.BuffType buffType, float buffTime, Color BarColor)
 	{
 
-		if (IEEffect != null)
-			StopCoroutine (IEEffect);
+		StopBuffPlayer ();
 		IEEffect = DoBuffPlayer (buffType, buffTime, BarColor);
 		StartCoroutine (IEEffect);
 	}

@@ -120,8 +120,16 @@ public class PlayTests : EngineTest
         Engine.Frames(60);
         Assert.Equal(3f, ball.MoveRightForce);
 
+        play.BuffPlayer(ItemMapPlaylerBuff.BuffType.JumpPower, 5f, Color.white);
+        play.BuffPlayer(ItemMapPlaylerBuff.BuffType.SpeedUp, 5f, Color.white);
+        Assert.False(play.onJumpPower);
+        play.BuffPlayer(ItemMapPlaylerBuff.BuffType.GravityPower, 5f, Color.white);
+        Assert.Equal(5f, ball.MoveRightForceAdd);
+        play.SpeedUpPlayer();
+        Assert.Equal(1f, ball.myBody.gravityScale);
         play.BuffPlayer(ItemMapPlaylerBuff.BuffType.GravityPower, 5f, Color.white);
         play.BuffPlayer(ItemMapPlaylerBuff.BuffType.SpeedUp, 5f, Color.white);
+        Assert.Equal(1f, ball.myBody.gravityScale);
         Engine.Frames(10);
         play.StopBuffPlayer();
         Assert.Equal(1f, ball.myBody.gravityScale);
