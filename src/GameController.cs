@@ -80,16 +80,16 @@ public class GameController : MonoBehaviour
 
         for (int i = 0; i < listBlock.Count; i++)
         {
-            var temp = this.listBlock[i];
-            for(int j = 0; j< temp.Length; j++)
+            var tier = this.listBlock[i];
+            for(int j = 0; j< tier.Length; j++)
             {
                 // The cache is static and outlives this instance, and ids repeat across tiers, so
                 // existing keys are skipped; Dictionary.Add would throw on a duplicate.
-                if (listBlockResources.ContainsKey(temp[j] + ""))
+                if (listBlockResources.ContainsKey(tier[j] + ""))
                     continue;
-                ttt = Resources.Load<TextAsset>("RollingBounder/Blocks/" + temp[j]);
-                blockString = ttt.text;
-                listBlockResources.Add(temp[j] + "", blockString);
+                blockAsset = Resources.Load<TextAsset>("RollingBounder/Blocks/" + tier[j]);
+                blockString = blockAsset.text;
+                listBlockResources.Add(tier[j] + "", blockString);
             }
         }
     }
@@ -124,7 +124,7 @@ public class GameController : MonoBehaviour
         for (int i = 0; i < _levelContainer.childCount; i++)
         {
             var child = _levelContainer.GetChild(i).gameObject;
-            if (_levelContainer.GetChild(i).gameObject.activeInHierarchy)
+            if (child.activeInHierarchy)
                 child.SetActive(false);
         }
         currentGiantCheckPoint = 0;
@@ -224,7 +224,7 @@ public class GameController : MonoBehaviour
     int x;
     int y;
     string[,] levels;
-    TextAsset ttt;
+    TextAsset blockAsset;
     int block;
     string blockString = "";
     string[] line;
@@ -240,8 +240,8 @@ public class GameController : MonoBehaviour
         block = Random.Range(0, listBlock.Length);
         if (!listBlockResources.ContainsKey(listBlock[block] + ""))
         {
-            ttt = Resources.Load<TextAsset>("RollingBounder/Blocks/" + listBlock[block]);
-            blockString = ttt.text;
+            blockAsset = Resources.Load<TextAsset>("RollingBounder/Blocks/" + listBlock[block]);
+            blockString = blockAsset.text;
             listBlockResources.Add(listBlock[block] + "", blockString);
         }
         else
@@ -252,8 +252,8 @@ public class GameController : MonoBehaviour
         {
             if (!DataManager.isKey("HoldJump"))
             {
-                ttt = Resources.Load<TextAsset>("RollingBounder/Blocks/HoldJump");
-                blockString = ttt.text;
+                blockAsset = Resources.Load<TextAsset>("RollingBounder/Blocks/HoldJump");
+                blockString = blockAsset.text;
                 addedHoldJump = true;
                 Debug.LogError("Hold Jump");
             }
