@@ -189,7 +189,7 @@ public class DataManager
 	}
 
 	public static void SetAppState (string PackageName, AppInstallSate state) {
-		PlayerPrefs.SetInt ("DOWNLOAD_" + PackageName, (int)(state));
+		PlayerPrefs.SetInt ("DOWNLOAD_" + PackageName, (int)state);
         PlayerPrefs.Save();
     }
 

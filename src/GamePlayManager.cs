@@ -138,7 +138,7 @@ public class GamePlayManager : MonoBehaviour
 	private void updateFPS ()
 	{
 		// Based on one frame only. A 0.016 s frame shows 62.
-		Text_FPS_Debug.text = ((int)(1f / Time.deltaTime)).ToString () + string.Empty;
+		Text_FPS_Debug.text = ((int)(1f / Time.deltaTime)).ToString ();
 	}
 
 	void Update ()
@@ -295,7 +295,7 @@ public class GamePlayManager : MonoBehaviour
 
 	public void PlayGameOverSound ()
 	{
-		MusicManager.Instance.musicSource.loop = (false);
+		MusicManager.Instance.musicSource.loop = false;
 		if (destroyBlock != null) {
 			MusicManager.Instance.PlayOneShot (destroyBlock);
 		}
@@ -310,9 +310,9 @@ public class GamePlayManager : MonoBehaviour
 		mainChar.setStatus (PlayerStatus.DEAD);
 		mainChar.Kill ();
 		mainChar.gameObject.SetActive (false);
-		var temp = Instantiate (mainCharDeadEffect, mainChar.transform.position, Quaternion.identity);
+		var deadEffect = Instantiate (mainCharDeadEffect, mainChar.transform.position, Quaternion.identity);
 		yield return Yielders.Get (1f);
-		Destroy (temp);
+		Destroy (deadEffect);
 		mainChar.playerStatus = PlayerStatus.WIN;
 		uiMainGameMenu.ShowFailPanel ();
 	}
@@ -323,10 +323,10 @@ public class GamePlayManager : MonoBehaviour
 		mainChar.Kill ();
 		mainChar.gameObject.SetActive (false);
 		// Spawned at the death spot before the player is moved to the checkpoint.
-		var temp = Instantiate (mainCharDeadEffect, mainChar.transform.position, Quaternion.identity);
+		var deadEffect = Instantiate (mainCharDeadEffect, mainChar.transform.position, Quaternion.identity);
 		yield return Yielders.Get (1f);
 		mainChar.setStatus (PlayerStatus.LIVE);
-		Destroy (temp);
+		Destroy (deadEffect);
 		// Motion and forces are cleared before reactivating, so the respawn starts at rest.
 		mainChar.myBody.velocity = Vector2.zero;
 		mainChar.setAV (0);
