@@ -61,10 +61,10 @@ public class Context
         
     }
 
-    internal static void PostHighScore(int value, string p)
+    internal static void PostHighScore(int value, string leaderboardId)
     {
         // The report result is ignored, so the log below prints whether or not the post succeeded.
-        Social.ReportScore(value, p, (bool a) => {
+        Social.ReportScore(value, leaderboardId, (bool success) => {
         
         });
         Debug.Log("post 2score");

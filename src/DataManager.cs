@@ -231,8 +231,8 @@ public class DataManager
     /// exact and case-sensitive.
     /// </summary>
     public static bool NewBallContain(string value) {
-        string[] a = GetNewBall().Split('-');
-        foreach (string item in a) {
+        string[] balls = GetNewBall().Split('-');
+        foreach (string item in balls) {
             if (item.Equals(value))
             {
                 return true;
@@ -249,8 +249,8 @@ public class DataManager
     }
 
     public static bool ContainBall(string value) {
-        string[] a = GetMyBall().Split('-');
-        foreach (string item in a)
+        string[] balls = GetMyBall().Split('-');
+        foreach (string item in balls)
         {
             if (item.Equals(value)) {
                 return true;
@@ -333,8 +333,8 @@ public class DataManager
     /// </summary>
     public static void AddNewBall(string value)
     {
-        string[] a = GetNewBall().Split('-');
-        foreach (string item in a)
+        string[] balls = GetNewBall().Split('-');
+        foreach (string item in balls)
         {
             if (item.Equals(value))
             {
@@ -356,11 +356,11 @@ public class DataManager
     /// </summary>
     public static void RemoveNewBall(string value)
     {
-        string[] a = GetNewBall().Split('-');
+        string[] balls = GetNewBall().Split('-');
         SetNewBall(string.Empty);
-        for (int i = 0; i < a.Length; i++) {
-            if (!a[i].Equals(value)) {
-                AddNewBall(a[i]);
+        for (int i = 0; i < balls.Length; i++) {
+            if (!balls[i].Equals(value)) {
+                AddNewBall(balls[i]);
             }
 
         }

@@ -52,10 +52,10 @@ public class GameData : SingletonClass<GameData> {
     /// Only levels 1 to 20 are summed; scores saved for other indices are ignored.
     /// </summary>
     public int GetTotalScore() {
-        var reValue = 0;
+        var total = 0;
         for (int i = 1; i <= 20; i++) {
-            reValue += GetLevelScore(i);
+            total += GetLevelScore(i);
         }
-        return reValue;
+        return total;
     }
 }
