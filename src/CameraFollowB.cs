@@ -6,7 +6,7 @@ public class CameraFollowB : MonoBehaviour
     public float moveSpeed = 0.2f;
     private Vector3 targetPos;
     private float y = 0;
-    Vector3 v = Vector3.zero;
+    Vector3 velocity = Vector3.zero;
     public float minY;
 
     public float maxY;
@@ -71,7 +71,7 @@ public class CameraFollowB : MonoBehaviour
         targetPos = new Vector3(target.position.x, minY, -10);
         if (transform.position != targetPos)
         {
-            transform.position = Vector3.SmoothDamp(transform.position, targetPos, ref v, moveSpeed);
+            transform.position = Vector3.SmoothDamp(transform.position, targetPos, ref velocity, moveSpeed);
         }
 
     }
@@ -103,10 +103,10 @@ public class CameraFollowB : MonoBehaviour
             targetPos.y = maxY;
         }
         targetPos.z = -10;
-        // SmoothDamp carries its velocity in v between calls, so v must persist across frames and
+        // SmoothDamp carries its velocity between calls, so velocity must persist across frames and
         // not be reset here.
         if (transform.position != targetPos) {
-            transform.position = Vector3.SmoothDamp(transform.position, targetPos, ref v, moveSpeed);
+            transform.position = Vector3.SmoothDamp(transform.position, targetPos, ref velocity, moveSpeed);
         }   
        
     }
