@@ -172,7 +172,6 @@ public class GameElement : MonoBehaviour
                 // The Base64 of the URL becomes the file name; '/' is replaced because it would
                 // act as a path separator.
                 path =  path + "/" + Convert.ToBase64String(Encoding.UTF8.GetBytes(url)).Replace('/', '_');
-        string filePath = path;
 
         // Check if we should try the cache first or not
         bool loadFresh = false;
@@ -186,7 +185,7 @@ public class GameElement : MonoBehaviour
         // Load from the cache if possible
         if (File.Exists(path))
         {
-            www = new WWW("file://" + filePath);
+            www = new WWW("file://" + path);
         }
         else
         {
